@@ -1,0 +1,30 @@
+namespace DrateVio.Virtual.Util
+{
+    /// <summary>
+    /// Provider names that older .config files may still use. The member name, with "_" read as
+    /// ".", is the old name.
+    /// </summary>
+    public enum Provider
+    {
+        CoreLab_PostgreSql
+    }
+
+    public static class ProviderExtensao
+    {
+        /// <summary>
+        /// Gives the current name when pNomeProvider is this old name, and any other name as it is.
+        /// </summary>
+        public static string GetCorrectName(this Provider pProvider, string pNomeProvider)
+        {
+            if (pNomeProvider != pProvider.ToString().Replace('_', '.'))
+                return pNomeProvider;
+            switch (pProvider)
+            {
+                case Provider.CoreLab_PostgreSql:
+                    return "Devart.Data.PostgreSql";
+                default:
+                    return pNomeProvider;
+            }
+        }
+    }
+}
