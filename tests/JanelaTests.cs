@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
-using DrateVio.UI.Win.Util;
 using DrateVio.Virtual.Util;
 using Xunit;
 
@@ -33,6 +32,15 @@ namespace QuickConfig.Tests
         private static string Entrada(string pNome, string pProvider, string pConnectionString)
         {
             return new XElement("add", new XAttribute("name", pNome), new XAttribute("providerName", pProvider), new XAttribute("connectionString", pConnectionString)).ToString();
+        }
+
+        private static readonly string Um = Entrada("Um", "Npgsql", "Host=h1;Database=d1;User Id=u1");
+        private static readonly string Dois = Entrada("Dois", "Npgsql", "Host=h2;Database=d2;User Id=u2");
+        private static readonly string UmEDois = Secao(Um + Dois);
+
+        private static string Secao(string pEntradas)
+        {
+            return "<connectionStrings>" + pEntradas + "</connectionStrings>";
         }
 
         private void Abre()
@@ -95,7 +103,7 @@ namespace QuickConfig.Tests
         [Fact]
         public void Inicia_ListaAsEntradasDoPrimeiroArquivo()
         {
-            string arquivo = Arquivo("a.config", "<connectionStrings>" + Entrada("Um", "Npgsql", "Host=h1;Database=d1;User Id=u1") + Entrada("Dois", "Npgsql", "Host=h2;Database=d2;User Id=u2") + "</connectionStrings>");
+            string arquivo = Arquivo("a.config", UmEDois);
 
             Abre();
 
@@ -126,9 +134,9 @@ namespace QuickConfig.Tests
         [Fact]
         public void Seleciona_PreencheOsCamposDaConexao()
         {
-            Arquivo("a.config", "<connectionStrings>" + Entrada("Simples", "Npgsql", "Server=h1;Port=5433;Database=d1;User Id=u1;Password=s1;Search Path=sc1;Pooling=false")
+            Arquivo("a.config", Secao(Entrada("Simples", "Npgsql", "Server=h1;Port=5433;Database=d1;User Id=u1;Password=s1;Search Path=sc1;Pooling=false")
                 + Entrada("Cifrada", "System.Data.SqlClient", "Data Source=h2,1444;Initial Catalog=d2;User ID=u2;Password=s2".ConnectionStringEncrypt())
-                + Entrada("Antiga", "CoreLab.PostgreSql", "Host=h3;Database=d3;User Id=u3") + "</connectionStrings>");
+                + Entrada("Antiga", "CoreLab.PostgreSql", "Host=h3;Database=d3;User Id=u3")));
             Abre();
             string[] campos = { "cboNomeProvider", "txtUser", "txtPassword", "txtHost", "txtDatabase", "txtPort", "txtSchema", "rtxtParamAdicionais" };
 
@@ -147,7 +155,7 @@ namespace QuickConfig.Tests
         [Fact]
         public void Adiciona_GravaAConexaoSimplesECifrada()
         {
-            string arquivo = Arquivo("a.config", "<connectionStrings>" + Entrada("Um", "Npgsql", "Host=h1;Database=d1;User Id=u1") + "</connectionStrings>");
+            string arquivo = Arquivo("a.config", Secao(Um));
             Abre();
             Define("cboNomeProvider", "Npgsql");
             Define("txtNomeConexao", "Nova");
@@ -176,7 +184,7 @@ namespace QuickConfig.Tests
         [Fact]
         public void AdicionaEAltera_ComCampoRuim_AvisamENaoGravam()
         {
-            string arquivo = Arquivo("a.config", "<connectionStrings>" + Entrada("Um", "Npgsql", "Host=h1;Database=d1;User Id=u1") + "</connectionStrings>");
+            string arquivo = Arquivo("a.config", Secao(Um));
             Abre();
             string antes = File.ReadAllText(arquivo);
 
@@ -199,7 +207,7 @@ namespace QuickConfig.Tests
         [Fact]
         public void Altera_ReescreveAConexaoSelecionadaSimplesOuCifrada()
         {
-            string arquivo = Arquivo("a.config", "<connectionStrings>" + Entrada("Um", "Npgsql", "Host=h1;Database=d1;User Id=u1") + Entrada("Dois", "Npgsql", "Host=h2;Database=d2;User Id=u2") + "</connectionStrings>");
+            string arquivo = Arquivo("a.config", UmEDois);
             Abre();
             Controle<ListBox>("lstConexoes").SelectedItem = "Dois";
             Define("txtHost", "novo");
@@ -221,7 +229,7 @@ namespace QuickConfig.Tests
         [Fact]
         public void Remove_SoNoSim_EMostraAPrimeiraQueSobra()
         {
-            string arquivo = Arquivo("a.config", "<connectionStrings>" + Entrada("Um", "Npgsql", "Host=h1;Database=d1;User Id=u1") + Entrada("Dois", "Npgsql", "Host=h2;Database=d2;User Id=u2") + "</connectionStrings>");
+            string arquivo = Arquivo("a.config", UmEDois);
             Abre();
             Clica("btnRemover", DialogResult.No);
             Assert.Equal(new[] { "Um", "Dois" }, Lista());
@@ -241,8 +249,8 @@ namespace QuickConfig.Tests
         [Fact]
         public void AnteriorEProximo_CarregamOArquivoVizinho_ENaPontaNaoMudam()
         {
-            Arquivo("a.config", "<connectionStrings>" + Entrada("Um", "Npgsql", "Host=h1;Database=d1;User Id=u1") + "</connectionStrings>");
-            Arquivo("b.config", "<connectionStrings>" + Entrada("Dois", "Npgsql", "Host=h2;Database=d2;User Id=u2") + "</connectionStrings>");
+            Arquivo("a.config", Secao(Um));
+            Arquivo("b.config", Secao(Dois));
             string[] ordem = Directory.GetFiles(pasta, "*.config");
             string[] primeiro = XElement.Load(ordem[0]).Descendants("add").Select(a => (string)a.Attribute("name")).ToArray();
             string[] segundo = XElement.Load(ordem[1]).Descendants("add").Select(a => (string)a.Attribute("name")).ToArray();

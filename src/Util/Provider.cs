@@ -16,15 +16,8 @@ namespace DrateVio.Virtual.Util
         /// </summary>
         public static string GetCorrectName(this Provider pProvider, string pNomeProvider)
         {
-            if (pNomeProvider != pProvider.ToString().Replace('_', '.'))
-                return pNomeProvider;
-            switch (pProvider)
-            {
-                case Provider.CoreLab_PostgreSql:
-                    return "Devart.Data.PostgreSql";
-                default:
-                    return pNomeProvider;
-            }
+            // CoreLab_PostgreSql is the only old name; Devart.Data.PostgreSql is its current one.
+            return pNomeProvider == pProvider.ToString().Replace('_', '.') ? "Devart.Data.PostgreSql" : pNomeProvider;
         }
     }
 }
