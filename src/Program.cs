@@ -7,7 +7,7 @@ namespace Altera.Config
     static class Program
     {
         /// <summary>
-        /// Ponto de entrada: abre o QuickConfig sobre os arquivos .config da pasta do executável.
+        /// Opens QuickConfig on the .config files of the executable's folder.
         /// </summary>
         [STAThread]
         static void Main()
