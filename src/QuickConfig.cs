@@ -262,7 +262,6 @@ namespace DrateVio.UI.Win.Util
             if (string.IsNullOrEmpty(cboNomeProvider.Text))
                 throw new Exception("Nome do Provider deve ser preenchida.");
 
-            //Está forçando filtrar não por nome, mas sim por NomeConexao que é muda no alterar...
             XElement xElement = XElement.Load(nomeArquivoConfig);
 
             // The section is created and saved before the duplicate checks. Add and Remove can
@@ -287,10 +286,11 @@ namespace DrateVio.UI.Win.Util
             }
             else if (pIndicadorAcao.ToLower().Equals("alterar"))
             {
-                // For a change, the typed name must already exist exactly once in the file.
-                if (!item.Any())
-                    throw new Exception("Não existe uma conecão com o nome " + txtNomeConexao.Text + ".");
-                if (item.Count() > 1)
+                // For a change, the entry selected in the list must exist, and the typed name may be
+                // its own or a new one, but not another entry's.
+                if (!xElement.Element("connectionStrings").Elements("add").Any(str => str.Attribute("name").Value.Equals(lstConexoes.SelectedItem)))
+                    throw new Exception("Não existe uma conecão com o nome " + (lstConexoes.SelectedItem ?? txtNomeConexao.Text) + ".");
+                if (item.Count() > (txtNomeConexao.Text.Equals(lstConexoes.SelectedItem) ? 1 : 0))
                     throw new Exception("Já existe uma conexão com o nome " + txtNomeConexao.Text + ".");
             }
         }
@@ -339,7 +339,9 @@ namespace DrateVio.UI.Win.Util
 
         private void lstConexoes_SelectedIndexChanged(object sender, EventArgs e)
         {
-            SelecionaConexao(lstConexoes.SelectedItem.ToString());
+            // Clearing or deselecting the list also raises this, with no entry to show.
+            if (lstConexoes.SelectedItem != null)
+                SelecionaConexao(lstConexoes.SelectedItem.ToString());
         }
 
         private void btnAlterar_Click(object sender, EventArgs e)
@@ -394,9 +396,9 @@ namespace DrateVio.UI.Win.Util
                 if (MessageBox.Show("Deseja remover a conexão selecionada?", "Atenção", MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
                     Cursor = Cursors.WaitCursor;
-                    // The entry to remove is named by the text box, not by the list selection.
-                    // Editing the name first changes which entry is removed.
-                    RemoverConfig(txtNomeConexao.Text);
+                    // The entry to remove is the one selected in the list, as the question says, even
+                    // if its name was edited in the text box.
+                    RemoverConfig(lstConexoes.SelectedItem.ToString());
                     // Reloading with no name selects the first remaining entry, if there is one.
                     CarregaConexoes();
                 }

@@ -150,6 +150,9 @@ namespace QuickConfig.Tests
             Controle<ListBox>("lstConexoes").SelectedItem = "Antiga";
             Assert.Equal(new[] { "Devart.Data.PostgreSql", "u3", "", "h3", "d3", "5432", "", "" }, campos.Select(Texto));
             Assert.Equal("Antiga", Texto("txtNomeConexao"));
+
+            Controle<ListBox>("lstConexoes").SelectedIndex = -1;
+            Assert.Equal("Antiga", Texto("txtNomeConexao"));
         }
 
         [Fact]
@@ -217,12 +220,17 @@ namespace QuickConfig.Tests
             Clica("btnAlterar");
             string cifrada = (string)Conexao(arquivo, "Dois").Attribute("connectionString");
             Controle<CheckBox>("chkCriptografar").Checked = false;
+            Define("txtNomeConexao", "Tres");
+            Clica("btnAlterar");
+            Assert.Empty(mensagens);
+            Define("txtNomeConexao", "Um");
             Clica("btnAlterar");
 
-            Assert.Empty(mensagens);
+            Assert.Equal(new[] { "Já existe uma conexão com o nome Um." }, mensagens);
+            Assert.Equal(new[] { "Um", "Tres" }, Lista());
             Assert.Equal("Host=novo;Port=5432;Database=d2;User Id=u2", simples);
             Assert.Equal(simples, cifrada.TextDecrypt());
-            Assert.Equal(simples, (string)Conexao(arquivo, "Dois").Attribute("connectionString"));
+            Assert.Equal(simples, (string)Conexao(arquivo, "Tres").Attribute("connectionString"));
             Assert.Equal("Host=h1;Database=d1;User Id=u1", (string)Conexao(arquivo, "Um").Attribute("connectionString"));
         }
 
@@ -234,6 +242,7 @@ namespace QuickConfig.Tests
             Clica("btnRemover", DialogResult.No);
             Assert.Equal(new[] { "Um", "Dois" }, Lista());
 
+            Define("txtNomeConexao", "Dois");
             Clica("btnRemover", DialogResult.Yes);
             Assert.Equal(new[] { "Dois" }, Lista());
             Assert.Equal("Dois", Texto("txtNomeConexao"));
