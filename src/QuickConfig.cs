@@ -50,14 +50,14 @@ namespace DrateVio.UI.Win.Util
         }
 
         /// <summary>
-        /// KeyValues 96–105 are the numeric keypad digits, whose key codes do not convert to
+        /// NumPad0–NumPad9 are the numeric keypad digits, whose key codes do not convert to
         /// '0'–'9'. Top-row digit key codes convert directly to those characters and pass the
         /// check.
         /// </summary>
         private void txtPort_KeyDown(object sender, KeyEventArgs e)
         {
             // Allow deletion, navigation and numeric keypad keys
-            if (e.KeyCode == Keys.Delete | e.KeyCode == Keys.Back | e.KeyCode == Keys.Home | e.KeyCode == Keys.End | ((e.KeyValue >= 96 && e.KeyValue <= 105)))
+            if (e.KeyCode == Keys.Delete | e.KeyCode == Keys.Back | e.KeyCode == Keys.Home | e.KeyCode == Keys.End | (e.KeyCode >= Keys.NumPad0 && e.KeyCode <= Keys.NumPad9))
                 return;
             // Ignore all non-numeric characters
             if (Regex.IsMatch(Convert.ToChar(e.KeyValue).ToString(), "[^0-9]"))
