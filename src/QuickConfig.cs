@@ -161,7 +161,7 @@ namespace DrateVio.UI.Win.Util
         private void SelecionaConexao(string pNomeConexao)
         {
             var xElement = XElement.Load(nomeArquivoConfig);
-            var item = (from str in xElement.Element("connectionStrings").Elements("add").Where(str => str.Attribute("name").Value.ToString().Equals(pNomeConexao))
+            var item = (from str in xElement.Element("connectionStrings").Elements("add").Where(str => str.Attribute("name").Value.Equals(pNomeConexao))
                         select new { nome = str.Attribute("name").Value, providerName = Provider.CoreLab_PostgreSql.GetCorrectName(str.Attribute("providerName").Value), connectionString = str.Attribute("connectionString").Value }).First();
 
             ConnectionString conStr;
@@ -195,7 +195,7 @@ namespace DrateVio.UI.Win.Util
             // The entry is looked up by the name selected in the list, not by the text box. This
             // lets the name attribute be overwritten with a new value. First throws if no entry
             // matches.
-            var item = (from str in xElement.Element("connectionStrings").Elements("add").Where(str => str.Attribute("name").Value.ToString().Equals(pNomeConexao)) select str).First();
+            var item = (from str in xElement.Element("connectionStrings").Elements("add").Where(str => str.Attribute("name").Value.Equals(pNomeConexao)) select str).First();
 
             //Guarda os valores antigos
             string connectionStringAntigo = item.Attribute("connectionString").Value;
@@ -274,7 +274,7 @@ namespace DrateVio.UI.Win.Util
 
             // The query is evaluated again on each Any and Count. Names are compared exactly and
             // case-sensitively.
-            var item = from str in xElement.Element("connectionStrings").Elements("add").Where(str => str.Attribute("name").Value.ToString().Equals(txtNomeConexao.Text))
+            var item = from str in xElement.Element("connectionStrings").Elements("add").Where(str => str.Attribute("name").Value.Equals(txtNomeConexao.Text))
                        select str;
 
             // The action text is compared in lower case, so "ADICIONAR" and "adicionar" both
@@ -301,7 +301,7 @@ namespace DrateVio.UI.Win.Util
         private void RemoverConfig(string pNomeConexao)
         {
             var xElement = XElement.Load(nomeArquivoConfig);
-            var item = (from str in xElement.Element("connectionStrings").Elements("add").Where(str => str.Attribute("name").Value.ToString().Equals(pNomeConexao)) select str).First();
+            var item = (from str in xElement.Element("connectionStrings").Elements("add").Where(str => str.Attribute("name").Value.Equals(pNomeConexao)) select str).First();
             item.Remove();
             xElement.Save(nomeArquivoConfig);
         }
