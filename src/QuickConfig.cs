@@ -209,7 +209,6 @@ namespace DrateVio.UI.Win.Util
             newValues.Porta = Convert.ToInt32(txtPort.Text);
             newValues.Usuario = txtUser.Text;
             newValues.Senha = txtPassword.Text;
-            newValues.Senha = txtPassword.Text;
             newValues.Schema = txtSchema.Text;
             newValues.ParametrosAdicionais = rtxtParamAdicionais.Text;
 
@@ -230,7 +229,6 @@ namespace DrateVio.UI.Win.Util
             // As in AlteraConfig, a bad port throws before the file is touched.
             newValues.Porta = Convert.ToInt32(txtPort.Text);
             newValues.Usuario = txtUser.Text;
-            newValues.Senha = txtPassword.Text;
             newValues.Senha = txtPassword.Text;
             newValues.Schema = txtSchema.Text;
             newValues.ParametrosAdicionais = rtxtParamAdicionais.Text;
