@@ -197,10 +197,6 @@ namespace DrateVio.UI.Win.Util
             // matches.
             var item = (from str in xElement.Element("connectionStrings").Elements("add").Where(str => str.Attribute("name").Value.Equals(pNomeConexao)) select str).First();
 
-            //Guarda os valores antigos
-            string connectionStringAntigo = item.Attribute("connectionString").Value;
-            string providerNameAntigo = item.Attribute("providerName").Value;
-            string nomeAntigo = item.Attribute("name").Value;
             var newValues = new ConnectionString(cboNomeProvider.Text);
             newValues.NomeBanco = txtDatabase.Text;
             newValues.Servidor = txtHost.Text;
